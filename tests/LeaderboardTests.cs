@@ -28,6 +28,7 @@ public class LeaderboardTests {
 			Assert.Contains("score1 1 \"" + ann + "\"", Play.Shown());
 			Assert.Equal("ann", PlayerPrefs.GetString("playername"));
 
+			Assert.Contains("scene menu", Play.Run("tap tap_here", "wait 0.6"));
 			Play.NewGame();
 			Play.PlayLevel();
 			Play.PlayLevel();

@@ -53,9 +53,9 @@ static class Play {
 	}
 
 	// The pad for each digit of GameCore.level_memory.
-	static string[] pads = { "pad_red", "pad_yellow", "pad_blue", "pad_green" };
+	public static string[] pads = { "pad_red", "pad_yellow", "pad_blue", "pad_green" };
 
-	static bool Repeating() {
+	public static bool Repeating() {
 		return !GameCore.level_memorize && !GameCore.level_success && GameCore.timer_for_input <= 0;
 	}
 
@@ -80,7 +80,6 @@ static class Play {
 
 	// Starts a sequential game from the menu.
 	public static void NewGame() {
-		Launch("menu", true);
 		Assert.Contains("scene game", Run("wait 0.6", "tap button_seqmode_en", "wait 1"));
 	}
 
