@@ -116,6 +116,11 @@ public class Button : MonoBehaviour {
 		hover = false; 
 	}
 
+	// Called by Unity on each frame that the mouse is over the button's collider.
+	void OnMouseOver () {
+		hover = true;
+	}
+
 	// Update is called once per frame
 	void Update () {
 		if (game_pausing) {

@@ -74,6 +74,10 @@ public class Pad : MonoBehaviour {
 		hover = false;
 	}
 	
+	void OnMouseOver () {
+		hover = true;
+	}
+	
 	void Update () {
 		
 		
