@@ -20,6 +20,9 @@ public class CameraSplash : MonoBehaviour {
 		BlackScreen.renderer.material.color = new Color(1,1,1,1);
 		BlackScreen.transform.localScale = new Vector3(Screen.width * GameCore.CameraScale,Screen.height * GameCore.CameraScale,1);
 		GameCore.current_round = 0;
+		GameCore.count_of_rounds = PlayerPrefs.GetInt("count_of_rounds");
+		GameCore.OldRecord = PlayerPrefs.GetInt("record");
+		GameCore.is_rated = PlayerPrefs.GetInt("is_rated") == 1;
 	}
 
 	void Update() {
