@@ -20,6 +20,8 @@ public class CameraRate : MonoBehaviour {
 		BlackScreen = GameObject.Find ("black");
 		RateLogo = GameObject.Find ("rate_my_game");
 		sound = false;
+		fade_in = true;
+		fade_out = false;
 		
 		BlackScreen.renderer.material.color = new Color(1, 1, 1, 1);
 		BlackScreen.transform.localScale = new Vector3(Screen.width*GameCore.CameraScale, Screen.height*GameCore.CameraScale, 1);
