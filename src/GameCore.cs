@@ -477,7 +477,7 @@ public class GameCore : MonoBehaviour {
 	
 	public static float Mod(float a, float b) {
 		if(a >= b) {
-			return a - 1;
+			return b - 1;
 		} else if(a < 0) {
 			return 0;
 		} else {
