@@ -1126,7 +1126,7 @@ public class CameraSettings : MonoBehaviour {
 
         GameCore.AddDeadScore((float)GameCore.game_score);
 
-        if (GameCore.game_score > GameCore.OldRecord)
+        if ((int)GameCore.game_score > GameCore.OldRecord)
         {
             GameCore.OldRecord = GameCore.game_score;
             GameCore.OldRecord_new = true;
