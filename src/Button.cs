@@ -148,6 +148,7 @@ public class Button : MonoBehaviour {
 
 			// Moment when to action
 			if (timer <= 0 && timer_active) {
+				timer_active = false;
 				ButtonAction(); // Start message
 			}
 

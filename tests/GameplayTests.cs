@@ -119,7 +119,7 @@ public class GameplayTests {
 			Assert.DoesNotContain("scene menu", Play.Run("wait 1"));
 			Assert.Contains("  rate_my_game 1", Play.Shown());
 			string output = Play.Run("tap button_rate", "wait 1");
-			Assert.Contains("url market://", output);
+			Assert.Single(Regex.Matches(output, "url market://"));
 			Assert.Contains("scene menu", output);
 
 			Play.Launch("splash", true);
