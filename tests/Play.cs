@@ -85,8 +85,7 @@ static class Play {
 
 	// The leaderboard stand-in on a free loopback port, with the game pointed at it.
 	public static HttpListener Server() {
-		HttpListener server = HSServer.Start(NoServer());
-		return server;
+		return HSServer.Start(NoServer());
 	}
 
 	// A free loopback address where nothing listens, with the game pointed at it.
