@@ -48,6 +48,10 @@ public static partial class Player {
 	public static void Run(string command) {
 		string[] words = command.Trim().Split(' ', 2);
 		string arg = words.Length > 1 ? words[1] : null;
+		if((words[0] == "tap" || words[0] == "click") && arg != null && GameObject.Find(arg) == null) {
+			Console.WriteLine("not in the scene: " + arg);
+			return;
+		}
 		switch(words[0]) {
 		case "wait":
 			for(int i = (int)Math.Round(double.Parse(arg, CultureInfo.InvariantCulture) / Time.deltaTime); i > 0 && !Application.quit; i--) Frame();
