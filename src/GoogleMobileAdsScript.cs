@@ -3,7 +3,7 @@
  * turns everything off. Start builds the banner and hides it. In Menu mode, Update shows it once
  * after five seconds. In Game mode it follows the pause overlay, showing when the alpha of
  * GameCore.PauseBlack reaches 0.66 and hiding below that. isVisible keeps Show and Hide to one
- * call per change.
+ * call per change. OnDestroy, when the scene goes, destroys the banner.
  */
 using UnityEngine;
 using GoogleMobileAds.Api;
@@ -43,6 +43,12 @@ public class GoogleMobileAdsScript : MonoBehaviour
 			} else if(AdUnit == adunit.Game) {
 				GameBanner_Update();
 			}
+		}
+	}
+	
+	private void OnDestroy() {
+		if(bannerView != null) {
+			bannerView.Destroy();
 		}
 	}
 	

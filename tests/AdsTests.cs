@@ -8,6 +8,7 @@ public class AdsTests {
 		Assert.DoesNotContain("banner shown", Play.Run("wait 4.9"));
 		Assert.Contains("banner shown", Play.Run("wait 0.2"));
 		Assert.DoesNotContain("banner", Play.Run("wait 1"));
+		Assert.Contains("banner destroyed", Play.Run("tap button_seqmode_en", "wait 1"));
 	}
 
 	[Fact]

@@ -33,8 +33,9 @@ public static partial class Player {
 		}
 	}
 
-	// Drops the old objects, builds the scene and wakes its scripts.
+	// Destroys the old objects, builds the scene and wakes its scripts.
 	public static void Load(string name) {
+		Call(Scripts(), "OnDestroy");
 		GameObject.scene.Clear();
 		started.Clear();
 		Application.levelToLoad = null;

@@ -1,6 +1,6 @@
 /*
  * Stands in for the ad service, which can't be had here: a banner client whose load always
- * succeeds, and which prints when the banner is shown or hidden instead of drawing it.
+ * succeeds, and which prints when the banner is shown, hidden or destroyed instead of drawing it.
  */
 using GoogleMobileAds.Api;
 using GoogleMobileAds.Common;
@@ -30,6 +30,7 @@ namespace GoogleMobileAds.Android {
 		}
 
 		public void DestroyBannerView() {
+			MonoBehaviour.print("banner destroyed");
 		}
 	}
 }

@@ -24,5 +24,9 @@ namespace GoogleMobileAds.Api {
 		public void Hide() {
 			client.HideBannerView();
 		}
+
+		public void Destroy() {
+			client.DestroyBannerView();
+		}
 	}
 }
