@@ -297,10 +297,10 @@ public class CameraSettings : MonoBehaviour {
                                                             }
 
                                                             bool same = false;
-                                                            int newcolor = (int)Mathf.Round(UnityEngine.Random.value * 3);
+                                                            int newcolor = UnityEngine.Random.Range(0, 4);
                                                             do
                                                             {
-                                                                newcolor = (int)Mathf.Round(UnityEngine.Random.value * 3);
+                                                                newcolor = UnityEngine.Random.Range(0, 4);
                                                                 same = false;
 
                                                                 if (GameCore.level_memory.Length > 2)
@@ -420,10 +420,10 @@ public class CameraSettings : MonoBehaviour {
                                                 if (GameCore.game_mode == 1)
                                                 {
                                                     bool same = false;
-                                                    int newcolor = (int)Mathf.Round(UnityEngine.Random.value * 3);
+                                                    int newcolor = UnityEngine.Random.Range(0, 4);
                                                     do
                                                     {
-                                                        newcolor = (int)Mathf.Round(UnityEngine.Random.value * 3);
+                                                        newcolor = UnityEngine.Random.Range(0, 4);
                                                         same = false;
 
                                                         if (GameCore.level_memory_last.Length > 2)
@@ -727,7 +727,7 @@ public class CameraSettings : MonoBehaviour {
 			GameCore.level_memory = string.Empty;
 			GameCore.level = 3;
 			for (int i = 0; i < 3; i++) {
-				GameCore.level_memory += ((int)Mathf.Round (UnityEngine.Random.value * 3)).ToString ();
+				GameCore.level_memory += UnityEngine.Random.Range (0, 4).ToString ();
 			}
 		}
 

@@ -58,6 +58,18 @@ public class RuleTests {
 	}
 
 	[Fact]
+	public void EachPadColourComesAsOften() {
+		InGame();
+		GameCore.game_mode = 1;
+		int[] counts = new int[4];
+		for(int i = 0; i < 1000; i++) {
+			CameraSettings.NewGame();
+			foreach(char pad in GameCore.level_memory) counts[pad - '0']++;
+		}
+		Assert.All(counts, count => Assert.InRange(count, 600, 900));
+	}
+
+	[Fact]
 	public void ComboBonusStaysOnTheLastPricePastTenFlawlessLevels() {
 		InGame();
 		Play.Until(Play.Repeating);

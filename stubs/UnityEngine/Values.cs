@@ -101,5 +101,8 @@ namespace UnityEngine {
 
 		// A value from 0 to 1, both included, as in Unity.
 		public static float value { get { return source.Next(0, (1 << 24) + 1) / (float)(1 << 24); } }
+
+		// A whole number from min to max, max excluded, as in Unity.
+		public static int Range(int min, int max) { return source.Next(min, max); }
 	}
 }
