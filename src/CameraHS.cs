@@ -50,10 +50,8 @@ public class CameraHS : MonoBehaviour {
 		BlackScreen.transform.localScale = new Vector3(Screen.width*GameCore.CameraScale, Screen.height*GameCore.CameraScale, 1);
 		
 		for (int i=0; i<10; ++i) {
-			var text_obj_name = "name" + (i+1).ToString();
-			var text_obj_score = "score" + (i+1).ToString();
-			o_names[i] = GameObject.Find(text_obj_name.ToString());
-			o_scores[i] = GameObject.Find(text_obj_score.ToString());
+			o_names[i] = GameObject.Find("name" + (i+1).ToString());
+			o_scores[i] = GameObject.Find("score" + (i+1).ToString());
 			
 		}
 	}

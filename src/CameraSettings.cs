@@ -20,10 +20,10 @@ public class CameraSettings : MonoBehaviour {
             style.normal.textColor = editableColor;
             style.alignment = TextAnchor.UpperCenter;
 
-            GUI.Label(new Rect(0, Screen.height / 2.0f - 80, (float)Screen.width, 32), "ENTER YOUR NAME:", style);
+            GUI.Label(new Rect(0, Screen.height / 2.0f - 80, Screen.width, 32), "ENTER YOUR NAME:", style);
 
             GUI.backgroundColor = Color.black * editableColor;
-            GUI.Box(new Rect(0, Screen.height / 2.0f - 44, (float)Screen.width + 128, 64), String.Empty);
+            GUI.Box(new Rect(0, Screen.height / 2.0f - 44, Screen.width + 128, 64), String.Empty);
 
             style = new GUIStyle();
             style.font = Resources.Load("Fonts/HelveticaNeueCyr-Edit") as Font;
@@ -31,7 +31,7 @@ public class CameraSettings : MonoBehaviour {
             style.normal.textColor = editableColor;
             style.alignment = TextAnchor.UpperCenter;
 
-            stringToEdit = GUI.TextField(new Rect(0, Screen.height / 2.0f - 32, (float)Screen.width, 128), stringToEdit.Replace("\n", string.Empty).Replace("\r", string.Empty), 24, style);
+            stringToEdit = GUI.TextField(new Rect(0, Screen.height / 2.0f - 32, Screen.width, 128), stringToEdit.Replace("\n", string.Empty).Replace("\r", string.Empty), 24, style);
             PlayerPrefs.SetString("playername", stringToEdit);
             GameCore.PlayerName = stringToEdit;
 
@@ -41,7 +41,7 @@ public class CameraSettings : MonoBehaviour {
             style.normal.textColor = editableColor * new Color(1, 1, 1, 0.25f);
             style.alignment = TextAnchor.UpperCenter;
 
-            if (GUI.Button(new Rect((float)Screen.width * 0.075f, Screen.height / 1.5f + 64, (float)Screen.width * 0.85f, 48), "TAP HERE TO CONTINUE", style))
+            if (GUI.Button(new Rect(Screen.width * 0.075f, Screen.height / 1.5f + 64, Screen.width * 0.85f, 48), "TAP HERE TO CONTINUE", style))
             {
                 skip_name = true;
             }
@@ -100,7 +100,7 @@ public class CameraSettings : MonoBehaviour {
                     if (Input.touchCount == 1)
                     {
                         Vector3 mouse_pos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-                        Vector2 os_mouse_pos = new Vector2((float)mouse_pos.x, (float)mouse_pos.y);
+                        Vector2 os_mouse_pos = new Vector2(mouse_pos.x, mouse_pos.y);
 
                         if (Input.GetTouch(0).phase == TouchPhase.Began)
                         {
@@ -155,7 +155,7 @@ public class CameraSettings : MonoBehaviour {
                                     if (Input.touchCount == 1)
                                     {
                                         Vector3 mouse_pos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-                                        Vector2 os_mouse_pos = new Vector2((float)mouse_pos.x, (float)mouse_pos.y);
+                                        Vector2 os_mouse_pos = new Vector2(mouse_pos.x, mouse_pos.y);
 
                                         if (Input.GetTouch(0).phase == TouchPhase.Began)
                                         {
@@ -197,7 +197,7 @@ public class CameraSettings : MonoBehaviour {
                                     if (Input.touchCount == 1)
                                     {
                                         Vector3 mouse_pos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-                                        Vector2 os_mouse_pos = new Vector2((float)mouse_pos.x, (float)mouse_pos.y);
+                                        Vector2 os_mouse_pos = new Vector2(mouse_pos.x, mouse_pos.y);
 
                                         if (Input.GetTouch(0).phase == TouchPhase.Began)
                                         {

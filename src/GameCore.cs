@@ -386,8 +386,8 @@ public class GameCore : MonoBehaviour {
 		float rand1 = (int)(UnityEngine.Random.value * UnityEngine.Random.value * 999 + 256) % trans - Mathf.Floor(trans / 2);
 		float rand2 = (int)(UnityEngine.Random.value * 1000) % trans - Mathf.Floor(trans / 2);
 		
-		float randX = (float)(rand1 / 100f);
-		float randY = (float)(rand2 / 100f);
+		float randX = rand1 / 100f;
+		float randY = rand2 / 100f;
 		
 		if(lifes == 3) {
 			for(int i = 0; i < 3; i++) {

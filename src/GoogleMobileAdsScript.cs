@@ -93,10 +93,8 @@ public class GoogleMobileAdsScript : MonoBehaviour
 	
 	private void RequestBanner()
 	{
-		string adUnitId = AdUnitID;
-		
 		// SmartBanner sizes itself to the screen width; the banner is docked at the bottom.
-		bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
+		bannerView = new BannerView(AdUnitID, AdSize.SmartBanner, AdPosition.Bottom);
 		
 		bannerView.AdLoaded += HandleAdLoaded;
 		bannerView.AdFailedToLoad += HandleAdFailedToLoad;
@@ -111,9 +109,7 @@ public class GoogleMobileAdsScript : MonoBehaviour
 	
 	private void RequestInterstitial()
 	{
-		string adUnitId = AdUnitID;
-		
-		interstitial = new InterstitialAd(adUnitId);
+		interstitial = new InterstitialAd(AdUnitID);
 		interstitial.AdLoaded += HandleInterstitialLoaded;
 		interstitial.AdFailedToLoad += HandleInterstitialFailedToLoad;
 		interstitial.AdOpened += HandleInterstitialOpened;

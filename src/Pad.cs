@@ -94,8 +94,8 @@ public class Pad : MonoBehaviour {
 				rg = 0;
 			}
 			else {
-				rr = (((int)(timer_error*timer_error*999 + 0 + 256)) % bb - Mathf.Floor(bb/2)) / 100;	
-				rg = (((int)(timer_error*1000f + 0)) % bb - Mathf.Floor(bb/2)) / 100;
+				rr = (((int)(timer_error*timer_error*999 + 256)) % bb - Mathf.Floor(bb/2)) / 100;	
+				rg = (((int)(timer_error*1000f)) % bb - Mathf.Floor(bb/2)) / 100;
 			}
 			
 			float cc = (rgb - bb*0.4f)/rgb;
