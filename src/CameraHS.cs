@@ -11,16 +11,16 @@ public class CameraHS : MonoBehaviour {
 		SetCameraSize();
 
 		var ch = new char[] {'\n'}; // полагаем, что данные получаются в порядке: N1\nS1\nN2\nS2\n...\n
-		var Names = GameCore.hs_str.Split(ch);
-		var NS = new string[40];
-		int ccc = 0;
-		foreach(string word in Names) {
-			NS[ccc] = word;
-			++ccc;
+		var lines = GameCore.hs_str.Split(ch);
+		var entries = new string[40];
+		int count = 0;
+		foreach(string word in lines) {
+			entries[count] = word;
+			++count;
 		}
 		for (int i=0; i<10; ++i) {
-			names[i] = NS[2*i]; 
-			scores[i] = NS[2*i+1];
+			names[i] = entries[2*i]; 
+			scores[i] = entries[2*i+1];
 		}
 	}
 	

@@ -373,7 +373,7 @@ public class GameCore : MonoBehaviour {
 	/// while jittered by a random offset, which makes them shake. Icon 0 is the last to go.
 	/// </summary>
 	public static void CheckLifes() {
-		float trans = 12;
+		float shake = 12;
 		float posY = 2.74f;
 		float posZ = -10;
 		
@@ -383,8 +383,8 @@ public class GameCore : MonoBehaviour {
 		
 		// Both values are whole numbers from -6 to 5 (a value mod 12, minus 6), which become
 		// offsets of -0.06 to 0.05 units; all shaking icons share one offset per frame.
-		float rand1 = (int)(UnityEngine.Random.value * UnityEngine.Random.value * 999 + 256) % trans - Mathf.Floor(trans / 2);
-		float rand2 = (int)(UnityEngine.Random.value * 1000) % trans - Mathf.Floor(trans / 2);
+		float rand1 = (int)(UnityEngine.Random.value * UnityEngine.Random.value * 999 + 256) % shake - Mathf.Floor(shake / 2);
+		float rand2 = (int)(UnityEngine.Random.value * 1000) % shake - Mathf.Floor(shake / 2);
 		
 		float randX = rand1 / 100f;
 		float randY = rand2 / 100f;

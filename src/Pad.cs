@@ -85,27 +85,27 @@ public class Pad : MonoBehaviour {
 			if (timer_error > 0) timer_error -= Time.deltaTime;
 			else timer_error = 0f;
 			
-			float rgb = 32f;
-			float bb = Mathf.Ceil( rgb * Mathf.Ceil(10f*(timer_error / timer_error_max))/10);
-			float rr;
-			float rg;
-			if (bb <= 0) {
-				rr = 0;
-				rg = 0;
+			float shake_max = 32f;
+			float shake = Mathf.Ceil( shake_max * Mathf.Ceil(10f*(timer_error / timer_error_max))/10);
+			float shake_x;
+			float shake_y;
+			if (shake <= 0) {
+				shake_x = 0;
+				shake_y = 0;
 			}
 			else {
-				rr = (((int)(timer_error*timer_error*999 + 256)) % bb - Mathf.Floor(bb/2)) / 100;	
-				rg = (((int)(timer_error*1000f)) % bb - Mathf.Floor(bb/2)) / 100;
+				shake_x = (((int)(timer_error*timer_error*999 + 256)) % shake - Mathf.Floor(shake/2)) / 100;	
+				shake_y = (((int)(timer_error*1000f)) % shake - Mathf.Floor(shake/2)) / 100;
 			}
 			
-			float cc = (rgb - bb*0.4f)/rgb;
+			float brightness = (shake_max - shake*0.4f)/shake_max;
 			
-			renderer.material.color = new Color(cc, cc, cc, 1f);
+			renderer.material.color = new Color(brightness, brightness, brightness, 1f);
 			
-			transform.position = default_position + new Vector3(rr, rg, 0f);
+			transform.position = default_position + new Vector3(shake_x, shake_y, 0f);
 			
-			pad_hover.transform.position = default_position + new Vector3(rr, rg, -1.0f);
-			pad_shadow.transform.position = default_position + new Vector3(rr, rg, 1.0f);
+			pad_hover.transform.position = default_position + new Vector3(shake_x, shake_y, -1.0f);
+			pad_shadow.transform.position = default_position + new Vector3(shake_x, shake_y, 1.0f);
 		}
 		
 		if (!GameCore.GamePause)
