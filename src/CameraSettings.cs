@@ -460,9 +460,9 @@ public class CameraSettings : MonoBehaviour {
                                                 else
                                                 {
                                                     GameCore.level_last_success = true;
-                                                    GameCore.AddScore(GameCore.level_combo_price[(int)GameCore.Mod(GameCore.level_last_wins, 10)]);
+                                                    GameCore.AddScore(GameCore.level_combo_price[(int)GameCore.ClampIndex(GameCore.level_last_wins, GameCore.level_combo_price.Length)]);
 
-                                                    string bonus_score = "+" + ((int)GameCore.level_combo_price[(int)GameCore.Mod(GameCore.level_last_wins, 10)]).ToString();
+                                                    string bonus_score = "+" + ((int)GameCore.level_combo_price[(int)GameCore.ClampIndex(GameCore.level_last_wins, GameCore.level_combo_price.Length)]).ToString();
                                                     GameCore.GUILevelPlus.gameObject.GetComponent<TextMesh>().text = bonus_score;
                                                     GameCore.GUILevelPlusShadowA.gameObject.GetComponent<TextMesh>().text = bonus_score;
                                                     GameCore.GUILevelPlusShadowB.gameObject.GetComponent<TextMesh>().text = bonus_score;

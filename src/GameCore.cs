@@ -475,7 +475,7 @@ public class GameCore : MonoBehaviour {
 		}
 	}
 	
-	public static float Mod(float a, float b) {
+	public static float ClampIndex(float a, float b) {
 		if(a >= b) {
 			return b - 1;
 		} else if(a < 0) {
